@@ -1,0 +1,11 @@
+using TalriZo.Utils;
+
+namespace TalriZo.Ipc.Messages
+{
+    /// <summary>
+    /// Bus for messages sent to the front-end process.
+    /// </summary>
+    public class IpcSendMessageBus : RxBus<IpcBackendMessage>
+    {
+    }
+}
