@@ -45,7 +45,8 @@ namespace TalriZo.Analytics
         /// <param name="value">Quantitative value (like average listening time for a genre, optional)</param>
         public static void SendEvent(string category, string action, string label = null, long value = DefaultValue)
         {
-            // Only checks input: category and action must not be null, empty or whitespace.
+            // Category and action must not be null, empty or whitespace. The event goes to the
+            // local log.
             if (string.IsNullOrWhiteSpace(category))
             {
                 throw new ArgumentException("Value cannot be null or whitespace.", nameof(category));
@@ -55,6 +56,8 @@ namespace TalriZo.Analytics
             {
                 throw new ArgumentException("Value cannot be null or whitespace.", nameof(action));
             }
+
+            Logger.Info($"Event: {category} / {action} / {label} / {value}");
         }
         
         /// <summary>
@@ -63,11 +66,14 @@ namespace TalriZo.Analytics
         /// <param name="pageView">The name of the visited page</param>
         public static void SendPageView(string pageView)
         {
-            // Only null is rejected here. Empty or whitespace names pass.
+            // Only null is rejected here. Empty or whitespace names pass. The page view goes to the
+            // local log.
             if (pageView == null)
             {
                 throw new ArgumentNullException(nameof(pageView));
             }
+
+            Logger.Info($"Page view: {pageView}");
         }
     }
 }

@@ -24,12 +24,12 @@ namespace TalriZo.Analytics.Errors
                 options.Dsn = Dsn;
                 // Runs for every outgoing event. It clears server name, email, username and IP,
                 // then attaches the anonymous id.
-                options.BeforeSend = e =>
+                options.SetBeforeSend(e =>
                 {
                     ScrubUserData(e);
                     SetUserId(e, userId);
                     return e;
-                };
+                });
             });
 
             return new SentryErrorReporter(new ErrorCache());

@@ -8,20 +8,20 @@ namespace TalriZo.Utils
 	public static class Logger
     {
         /// <summary>
-        /// Runs the action and reads the elapsed time, but the time is never logged.
+        /// Runs the action and logs its name and elapsed milliseconds at debug level.
         /// </summary>
         public static void DebugTiming(string timingName, Action action)
         {
             var sw = Stopwatch.StartNew();
             action();
-            _ = sw.ElapsedMilliseconds;
+            Debug($"{timingName}: {sw.ElapsedMilliseconds} ms");
         }
 
         public static T DebugTiming<T>(string timingName, Func<T> action)
         {
             var sw = Stopwatch.StartNew();
             var ret = action();
-            _ = sw.ElapsedMilliseconds;
+            Debug($"{timingName}: {sw.ElapsedMilliseconds} ms");
 
             return ret;
         }

@@ -58,11 +58,11 @@ namespace TalriZo.Utils
                 if (Directory.Exists(archiveFolder))
                 {
                     var filesWithDates = Directory.EnumerateFiles(archiveFolder)
-                                                  .Where(t => t.StartsWith(FilePrefix))
+                                                  .Where(t => Path.GetFileName(t).StartsWith(FilePrefix))
                                                   .OrderByDescending(File.GetLastWriteTimeUtc)
                                                   .ToList();
-                    // Keeps only the newest matching archive by last write time and deletes the
-                    // rest.
+                    // Keeps only the newest archive whose file name starts like the log file's, by
+                    // last write time, and deletes the rest.
                     if (filesWithDates.Count > 1)
                     {
                         foreach (var fileToDelete in filesWithDates.Skip(1))
