@@ -1,0 +1,128 @@
+// Stand-in for NAudio.Wasapi's AudioClient: a shared-mode client of the one endpoint device, with a
+// 10 ms device period. Initialize fails with the engine's HRESULTs.
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+using Microsoft.Win32.SafeHandles;
+
+using NAudio.Wave;
+
+namespace NAudio.CoreAudioApi {
+
+    public class AudioClient : IDisposable {
+
+        private const int AlreadyInitialized = unchecked((int)0x88890002);
+
+        private const int UnsupportedFormat = unchecked((int)0x88890008);
+
+        /// <summary>
+        /// The device period in 100-ns units: 10 ms.
+        /// </summary>
+        internal const long Period = 100000;
+
+        private readonly MMDevice _device;
+
+        private readonly Stopwatch _clock = new Stopwatch();
+
+        private WaveFormat _format;
+
+        private AudioClientStreamFlags _flags;
+
+        private EventWaitHandle _eventHandle;
+
+        private Timer _eventTimer;
+
+        private AudioCaptureClient _audioCaptureClient;
+
+        internal AudioClient(MMDevice device) {
+            this._device = device;
+        }
+
+        public WaveFormat MixFormat => this._device.MixFormat;
+
+        public int BufferSize { get; private set; }
+
+        public AudioCaptureClient AudioCaptureClient
+            => this._audioCaptureClient ?? (this._audioCaptureClient = new AudioCaptureClient(this._device, this));
+
+        /// <summary>
+        /// Device periods passed while started.
+        /// </summary>
+        internal long PeriodsElapsed => this._clock.Elapsed.Ticks / Period;
+
+        public bool IsFormatSupported(AudioClientShareMode shareMode, WaveFormat desiredFormat)
+            => IsFormatSupported(shareMode, desiredFormat, out _);
+
+        /// <summary>
+        /// Only the mix format is supported; an extensible format is compared in its standard form.
+        /// Otherwise the mix format is the closest match.
+        /// </summary>
+        public bool IsFormatSupported(AudioClientShareMode shareMode, WaveFormat desiredFormat,
+            out WaveFormatExtensible closestMatchFormat) {
+            if (desiredFormat.AsStandardWaveFormat().Equals(this._device.MixFormat.AsStandardWaveFormat())) {
+                closestMatchFormat = null;
+                return true;
+            }
+
+            closestMatchFormat = this._device.MixFormat;
+            return false;
+        }
+
+        /// <summary>
+        /// The buffer holds the requested duration, and at least one device period.
+        /// </summary>
+        public void Initialize(AudioClientShareMode shareMode, AudioClientStreamFlags streamFlags, long bufferDuration,
+            long periodicity, WaveFormat waveFormat, Guid audioSessionGuid) {
+            if (this._format != null) {
+                throw new COMException("AUDCLNT_E_ALREADY_INITIALIZED", AlreadyInitialized);
+            }
+            if (!IsFormatSupported(shareMode, waveFormat)) {
+                throw new COMException("AUDCLNT_E_UNSUPPORTED_FORMAT", UnsupportedFormat);
+            }
+
+            this._format = waveFormat;
+            this._flags = streamFlags;
+            this.BufferSize = (int)(Math.Max(bufferDuration, Period) * waveFormat.SampleRate / TimeSpan.TicksPerSecond);
+        }
+
+        /// <summary>
+        /// The handle is signalled once per device period while started, when the client was
+        /// initialized with EventCallback.
+        /// </summary>
+        public void SetEventHandle(IntPtr eventWaitHandle) {
+            this._eventHandle = new EventWaitHandle(false, EventResetMode.AutoReset) {
+                SafeWaitHandle = new SafeWaitHandle(eventWaitHandle, false)
+            };
+        }
+
+        public void Start() {
+            this._clock.Start();
+            if (this._eventHandle != null && (this._flags & AudioClientStreamFlags.EventCallback) != 0) {
+                var period = TimeSpan.FromTicks(Period);
+                this._eventTimer = new Timer(_ => this._eventHandle.Set(), null, period, period);
+            }
+        }
+
+        /// <summary>
+        /// Waits for a signal in progress, so none is sent after Stop returns.
+        /// </summary>
+        public void Stop() {
+            this._clock.Stop();
+            if (this._eventTimer == null) return;
+
+            using (var stopped = new ManualResetEvent(false)) {
+                this._eventTimer.Dispose(stopped);
+                stopped.WaitOne();
+            }
+            this._eventTimer = null;
+        }
+
+        public void Dispose() {
+            Stop();
+            this._audioCaptureClient?.FreeBuffer();
+            this._audioCaptureClient = null;
+        }
+    }
+}
