@@ -32,7 +32,9 @@ namespace NAudio.CoreAudioApi {
 
         private EventWaitHandle _eventHandle;
 
-        private Timer _eventTimer;
+        private Thread _signalThread;
+
+        private volatile bool _isSignalling;
 
         private AudioCaptureClient _audioCaptureClient;
 
@@ -100,23 +102,32 @@ namespace NAudio.CoreAudioApi {
         public void Start() {
             this._clock.Start();
             if (this._eventHandle != null && (this._flags & AudioClientStreamFlags.EventCallback) != 0) {
-                var period = TimeSpan.FromTicks(Period);
-                this._eventTimer = new Timer(_ => this._eventHandle.Set(), null, period, period);
+                this._isSignalling = true;
+                this._signalThread = new Thread(SignalEachPeriod) { IsBackground = true };
+                this._signalThread.Start();
             }
         }
 
         /// <summary>
-        /// Waits for a signal in progress, so none is sent after Stop returns.
+        /// No signal is sent after Stop returns.
         /// </summary>
         public void Stop() {
             this._clock.Stop();
-            if (this._eventTimer == null) return;
+            if (this._signalThread == null) return;
 
-            using (var stopped = new ManualResetEvent(false)) {
-                this._eventTimer.Dispose(stopped);
-                stopped.WaitOne();
+            this._isSignalling = false;
+            this._signalThread.Join();
+            this._signalThread = null;
+        }
+
+        /// <summary>
+        /// Sleeps to the end of each device period and signals it.
+        /// </summary>
+        private void SignalEachPeriod() {
+            while (this._isSignalling) {
+                Thread.Sleep(TimeSpan.FromTicks(Period - this._clock.Elapsed.Ticks % Period));
+                this._eventHandle.Set();
             }
-            this._eventTimer = null;
         }
 
         public void Dispose() {
