@@ -10,11 +10,14 @@ namespace TalriZo.Tests.Backend
 {
     public class AudioConverterTests
     {
+        /// <summary>
+        /// The samples follow one float that is not part of the segment.
+        /// </summary>
         private static ArraySegment<byte> Floats(params float[] samples)
         {
-            var bytes = new byte[samples.Length * 4];
-            Buffer.BlockCopy(samples, 0, bytes, 0, bytes.Length);
-            return new ArraySegment<byte>(bytes);
+            var bytes = new byte[(samples.Length + 1) * 4];
+            Buffer.BlockCopy(samples, 0, bytes, 4, samples.Length * 4);
+            return new ArraySegment<byte>(bytes, 4, samples.Length * 4);
         }
 
         private static short[] Shorts(List<ArraySegment<byte>> chunks)

@@ -140,7 +140,7 @@ namespace TalriZo.Audio.Converter {
         /// converter chain read only the new bytes.
         /// </summary>
         private void WriteToInputStream(ArraySegment<byte> segment) {
-            this._inputStream.Write(segment.Array, 0, segment.Count);
+            this._inputStream.Write(segment.Array, segment.Offset, segment.Count);
             this._inputStream.Seek(0, SeekOrigin.Begin);
             this._inputStream.SetLength(segment.Count);
         }
