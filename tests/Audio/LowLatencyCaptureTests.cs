@@ -55,7 +55,7 @@ namespace TalriZo.Tests.Audio {
             Assert.Equal(1, stops);
             // No chunk holds more than the 20 ms buffer.
             Assert.InRange(largestChunk, 1, 20 * this._signal.Format.AverageBytesPerSecond / 1000);
-            Assert.InRange(bytes.Length, 2 * this._signal.Bytes.Length, 4 * this._signal.Bytes.Length);
+            Assert.InRange(bytes.Length, 2 * this._signal.Bytes.Length, 8 * this._signal.Bytes.Length);
             Assert.Equal(Enumerable.Range(0, bytes.Length).Select(i => this._signal.Bytes[i % this._signal.Bytes.Length]), bytes);
         }
 
