@@ -121,12 +121,18 @@ namespace NAudio.CoreAudioApi {
         }
 
         /// <summary>
-        /// Sleeps to the end of each device period and signals it.
+        /// Sleeps to the end of each device period, rounded up to whole milliseconds, and signals it once.
         /// </summary>
         private void SignalEachPeriod() {
+            var signalled = this.PeriodsElapsed;
             while (this._isSignalling) {
-                Thread.Sleep(TimeSpan.FromTicks(Period - this._clock.Elapsed.Ticks % Period));
-                this._eventHandle.Set();
+                var remaining = (signalled + 1) * Period - this._clock.Elapsed.Ticks;
+                if (remaining > 0) {
+                    Thread.Sleep(TimeSpan.FromTicks(remaining + TimeSpan.TicksPerMillisecond - 1));
+                } else {
+                    this._eventHandle.Set();
+                    signalled = this.PeriodsElapsed;
+                }
             }
         }
 
