@@ -135,10 +135,12 @@ namespace TalriZo.Tests.Utils
             var options = new EventThreadLoopOptions {Name = "decoder", Priority = ThreadPriority.BelowNormal};
             var scheduler = (IDisposable) new DefaultSchedulers().EventLoop(options);
 
-            var thread = Observable.Start(() => Thread.CurrentThread, (IScheduler) scheduler).Timeout(Timeout).Wait();
+            // Read before the scheduler is disposed: after that, the thread may be dead.
+            var thread = Observable.Start(() => Thread.CurrentThread, (IScheduler) scheduler)
+                .Select(t => (t.Name, t.Priority, t.IsBackground)).Timeout(Timeout).Wait();
             scheduler.Dispose();
 
-            Assert.Equal(("decoder", ThreadPriority.BelowNormal, true), (thread.Name, thread.Priority, thread.IsBackground));
+            Assert.Equal(("decoder", ThreadPriority.BelowNormal, true), thread);
         }
     }
 }
