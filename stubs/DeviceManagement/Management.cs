@@ -27,7 +27,7 @@ namespace System.Management
         public string Condition { get; set; }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly SelectQuery _query;
 
@@ -70,9 +70,16 @@ namespace System.Management
 
             return new ManagementObjectCollection(objects.ToList());
         }
+
+        /// <summary>
+        /// Holds no WMI handle, so there is nothing to release.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> _objects;
 
@@ -82,6 +89,10 @@ namespace System.Management
         }
 
         public IEnumerator GetEnumerator() => _objects.GetEnumerator();
+
+        public void Dispose()
+        {
+        }
     }
 
     public class ManagementObject

@@ -34,11 +34,13 @@ namespace TalriZo.Utils
 	        {
 	            // Queries the OS caption through WMI; any failure, including a missing WMI
 	            // service, gives the fallback text.
-	            var wmi = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-	            caption = wmi.Get()
-	                         .OfType<ManagementObject>()
-	                         .Select(t => t.GetPropertyValue("Caption"))
-	                         .FirstOrDefault();
+	            using (var wmi = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+	            using (var objects = wmi.Get())
+	            {
+	                caption = objects.OfType<ManagementObject>()
+	                                 .Select(t => t.GetPropertyValue("Caption"))
+	                                 .FirstOrDefault();
+	            }
 	        }
 	        catch (Exception)
 	        {
