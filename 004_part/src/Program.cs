@@ -108,9 +108,9 @@ class Program
         Console.WriteLine("Updating the device...");
         if (!Devcon.Update(hardwareId, infFilePath, out bool reboot))
         {
-            rebootRequired |= reboot;
             Console.Error.WriteLine($"Failed to update the driver files: {Marshal.GetLastWin32Error()}");
         }
+        rebootRequired |= reboot;
 
         if (rebootRequired)
         {
