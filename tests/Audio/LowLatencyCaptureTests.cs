@@ -66,6 +66,33 @@ namespace TalriZo.Tests.Audio {
             }
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void StartsAgainAfterAFinishedRecording(bool useEventSync) {
+            using (var capture = CreateCapture(useEventSync, this._signal.Format)) {
+                var recorded = 0;
+                Exception error = null;
+                var stopped = new AutoResetEvent(false);
+                capture.DataAvailable += (sender, e) => Interlocked.Add(ref recorded, e.BytesRecorded);
+                capture.RecordingStopped += (sender, e) => {
+                    error = e.Exception;
+                    stopped.Set();
+                };
+
+                for (var i = 0; i < 2; i++) {
+                    recorded = 0;
+                    capture.StartRecording();
+                    Assert.False(stopped.WaitOne(100));
+                    capture.StopRecording();
+
+                    Assert.True(stopped.WaitOne(1000));
+                    Assert.Null(error);
+                    Assert.InRange(recorded, 1, int.MaxValue);
+                }
+            }
+        }
+
         [Fact]
         public void StartingWhileRecordingThrows() {
             using (var capture = CreateCapture(false, this._signal.Format)) {

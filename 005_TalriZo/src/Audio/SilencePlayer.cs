@@ -25,9 +25,9 @@ namespace TalriZo.Audio {
                 }
                 catch (Exception e) {
                     Logger.Warn($"Failed to check for a supported format, will try to play silence with this format: {suggestedFormat}");
+                    // The output already holds an audio client, so it is released here too.
+                    wasapiOut.Dispose();
                     observer.OnError(e);
-                    // The output is not initialised yet here, so nothing is released; the empty
-                    // disposable keeps the contract.
                     return () => {};
                 }
 

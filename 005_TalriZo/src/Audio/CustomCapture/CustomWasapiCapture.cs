@@ -65,6 +65,10 @@ namespace TalriZo.Audio.CustomCapture {
 
         private EventWaitHandle _frameEventWaitHandle;
 
+        private EventWaitHandle _signalEventWaitHandle;
+
+        private bool _isInitialized;
+
         private readonly int _audioBufferMillisecondsLength;
 
 
@@ -104,9 +108,10 @@ namespace TalriZo.Audio.CustomCapture {
         }
 
         /// <summary>
-        /// Throws InvalidOperationException unless the state is Stopped, so a second start needs
-        /// the previous threads to have finished. The negotiated format must pass
-        /// CheckFormatSupported, or ArgumentException is thrown.
+        /// Throws InvalidOperationException unless the state is Stopped; a second start then waits
+        /// for the previous threads to finish. The negotiated format must pass
+        /// CheckFormatSupported, or ArgumentException is thrown. A start that throws leaves the state
+        /// Stopped. The clients are initialized by the first start only and reused by later ones.
         /// </summary>
         public void StartRecording()
         {
@@ -114,24 +119,46 @@ namespace TalriZo.Audio.CustomCapture {
             {
                 throw new InvalidOperationException("Previous recording still in progress");
             }
+            // With two threads, Stopped is set when the first one ends. The other one is waited for,
+            // so that it stops neither the reused client nor this recording. A start from
+            // RecordingStopped on a capture thread can't wait for it.
+            if (Thread.CurrentThread != this._captureThread && Thread.CurrentThread != this._signalOnlyThread)
+            {
+                this._captureThread?.Join();
+                this._signalOnlyThread?.Join();
+            }
             this._context.State = CaptureState.Starting;
 
-            InitializeFormat();
-
-            var options = CreateOptions();
-            CheckFormatSupported(this._recordingAudioClient, options);
-
-            // This is decided before the clients are initialized, because it changes which client
-            // gets the event handle.
-            bool useSignalOnlyThread = ShouldUseSignalOnlyThread(options);
-
-            if (options.UseEventSync)
+            InitializationOptions options;
+            bool useSignalOnlyThread;
+            try
             {
-                InitializeEventSync(options, useSignalOnlyThread);
+                InitializeFormat();
+
+                options = CreateOptions();
+                CheckFormatSupported(this._recordingAudioClient, options);
+
+                // This is decided before the clients are initialized, because it changes which client
+                // gets the event handle.
+                useSignalOnlyThread = ShouldUseSignalOnlyThread(options);
+
+                if (!this._isInitialized)
+                {
+                    if (options.UseEventSync)
+                    {
+                        InitializeEventSync(options, useSignalOnlyThread);
+                    }
+                    else
+                    {
+                        InitializeNormalClient(this._recordingAudioClient, options);
+                    }
+                    this._isInitialized = true;
+                }
             }
-            else
+            catch
             {
-                InitializeNormalClient(this._recordingAudioClient, options);
+                this._context.State = CaptureState.Stopped;
+                throw;
             }
 
             var bufferFrameCount = this._recordingAudioClient.BufferSize;
@@ -149,7 +176,7 @@ namespace TalriZo.Audio.CustomCapture {
             // loopback data.
             if (useSignalOnlyThread)
             {
-                var signalEventWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
+                var signalEventWaitHandle = this._signalEventWaitHandle ??= new EventWaitHandle(false, EventResetMode.AutoReset);
 
                 var captureThread1WorkerStrategy = new CaptureWorkerStrategy
                 {
@@ -351,7 +378,7 @@ namespace TalriZo.Audio.CustomCapture {
         {
             if (IsWindows10OrMore()) return false;
 
-            bool isAudioLoopback = (options.Flags | AudioClientStreamFlags.Loopback) == AudioClientStreamFlags.Loopback;
+            bool isAudioLoopback = (options.Flags & AudioClientStreamFlags.Loopback) == AudioClientStreamFlags.Loopback;
             return options.UseEventSync && isAudioLoopback;
         }
 
@@ -441,8 +468,8 @@ namespace TalriZo.Audio.CustomCapture {
         }
 
         /// <summary>
-        /// The threads are joined before the clients are disposed, so no worker still uses a
-        /// client. Dispose blocks until the current waits time out or are signalled.
+        /// The threads are joined before the clients and then the event handles are disposed, so no
+        /// worker still uses them. Dispose blocks until the current waits time out or are signalled.
         /// </summary>
         public void Dispose()
         {
@@ -471,6 +498,9 @@ namespace TalriZo.Audio.CustomCapture {
                 this._signalOnlyAudioClient.Dispose();
                 this._signalOnlyAudioClient = null;
             }
+
+            this._frameEventWaitHandle?.Dispose();
+            this._signalEventWaitHandle?.Dispose();
         }
     }
 }
