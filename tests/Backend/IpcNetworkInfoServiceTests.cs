@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Net.NetworkInformation;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
@@ -19,6 +20,12 @@ namespace TalriZo.Tests.Backend
     [Collection("network addresses")]
     public class IpcNetworkInfoServiceTests
     {
+        // On Linux the runtime deadlocks when the last NetworkAddressChanged handler is removed
+        // while its netlink reader handles an event (it closes the socket under the lock that the
+        // reader waits for). This handler, never removed, keeps the service's unsubscribe on
+        // NotReady from being the last one.
+        static IpcNetworkInfoServiceTests() => NetworkChange.NetworkAddressChanged += (_, _) => { };
+
         private static void Ip(string verb, string address)
         {
             using var ip = Process.Start("ip", $"addr {verb} {address}/32 dev lo");
