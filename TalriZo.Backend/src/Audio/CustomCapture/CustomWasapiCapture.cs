@@ -178,13 +178,13 @@ namespace TalriZo.Audio.CustomCapture {
             {
                 var signalEventWaitHandle = this._signalEventWaitHandle ??= new EventWaitHandle(false, EventResetMode.AutoReset);
 
-                var captureThread1WorkerStrategy = new CaptureWorkerStrategy
+                var signalOnlyThreadStrategy = new CaptureWorkerStrategy
                 {
                     Waiter = new SignalWaiter(this._frameEventWaitHandle, actualDuration),
                     Worker = new DispatchSignalWorker(signalEventWaitHandle)
                 };
 
-                var captureThread2WorkerStrategy = new CaptureWorkerStrategy
+                var captureThreadStrategy = new CaptureWorkerStrategy
                 {
                     Waiter = new SignalWaiter(signalEventWaitHandle, actualDuration),
                     Worker = new RecordingWorker
@@ -197,14 +197,14 @@ namespace TalriZo.Audio.CustomCapture {
 
                 // The signal thread is started first so that the recording thread's waiter has a
                 // sender.
-                this._signalOnlyThread = StartThread(this._signalOnlyAudioClient, captureThread1WorkerStrategy);
-                this._captureThread = StartThread(this._recordingAudioClient, captureThread2WorkerStrategy);
+                this._signalOnlyThread = StartThread(this._signalOnlyAudioClient, signalOnlyThreadStrategy);
+                this._captureThread = StartThread(this._recordingAudioClient, captureThreadStrategy);
             }
             else
             {
                 var workerStrategy = new CaptureWorkerStrategy
                 {
-                    Waiter = !this._isUsingEventSync ? (Waiter)new SleepWaiter(actualDuration) : new SignalWaiter(this._frameEventWaitHandle, actualDuration),
+                    Waiter = !this._isUsingEventSync ? new SleepWaiter(actualDuration) : new SignalWaiter(this._frameEventWaitHandle, actualDuration),
                     Worker = new RecordingWorker
                     {
                         DataAvailable = this.DataAvailable,

@@ -22,7 +22,7 @@ namespace TalriZo.Audio.CustomCapture.Internals.Worker {
                 context.State = CaptureState.Capturing;
 
             while (context.State == CaptureState.Capturing) {
-                bool success = this.Waiter.Wait(); ;
+                bool success = this.Waiter.Wait();
                 // The state is rechecked after waking so that no work runs after a stop request.
                 if (context.State != CaptureState.Capturing) break;
 

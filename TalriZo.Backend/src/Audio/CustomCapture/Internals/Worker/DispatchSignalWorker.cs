@@ -10,12 +10,12 @@ namespace TalriZo.Audio.CustomCapture.Internals.Worker {
     /// </summary>
     internal class DispatchSignalWorker: CaptureWorker {
 
-        private readonly EventWaitHandle signalHandle;
+        private readonly EventWaitHandle _signalHandle;
 
         public DispatchSignalWorker(EventWaitHandle signalOnHandle) {
-            this.signalHandle = signalOnHandle ?? throw new ArgumentNullException(nameof(signalOnHandle));
+            this._signalHandle = signalOnHandle ?? throw new ArgumentNullException(nameof(signalOnHandle));
         }
 
-        public override void Work(AudioClient audioClient) => this.signalHandle.Set();
+        public override void Work(AudioClient audioClient) => this._signalHandle.Set();
     }
 }
