@@ -117,10 +117,9 @@ namespace TalriZo.Audio.Converter {
         }
 
         private WaveStream CreateMultiplexingWaveProvider(WaveStream convertedStream) {
-            convertedStream = new WaveProviderToWaveStream(new MultiplexingWaveProvider(new[] {
+            return new WaveProviderToWaveStream(new MultiplexingWaveProvider(new[] {
                 convertedStream
             }, this._targetFormat.Channels));
-            return convertedStream;
         }
 
         /// <summary>
@@ -128,11 +127,9 @@ namespace TalriZo.Audio.Converter {
         /// final conversion stage.
         /// </summary>
         private WaveStream CreateMediaFoundationResampler(WaveStream convertedStream) {
-            convertedStream =
-                new WaveProviderToWaveStream(new MediaFoundationResampler(convertedStream,
-                    new WaveFormat(convertedStream.WaveFormat.SampleRate, convertedStream.WaveFormat.BitsPerSample,
-                        this._targetFormat.Channels)));
-            return convertedStream;
+            return new WaveProviderToWaveStream(new MediaFoundationResampler(convertedStream,
+                new WaveFormat(convertedStream.WaveFormat.SampleRate, convertedStream.WaveFormat.BitsPerSample,
+                    this._targetFormat.Channels)));
         }
 
         /// <summary>
